@@ -170,7 +170,7 @@ namespace Syrevex
                 settingsInfo.resolution = Convert.ToInt16(resolution);
                 // The remap runs right after the read. The next WriteXML call therefore stores the
                 // index, and the file stops holding the legacy pixel size.
-                RemapResolution(); // 3Io-B3M: Remap legacy resolution values
+                RemapResolution(); // Remap legacy resolution values
 
                 string targetRing = settingsNode.SelectSingleNode("TargetRing").InnerText;
                 // TargetRing and ObjectRecognition store "Show"/"Hide" rather than "Yes"/"No". Any
